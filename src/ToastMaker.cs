@@ -11,8 +11,7 @@ void Start () {
 	GameManager.Instance.PreGamePlay = 0;
 	GameManager.Instance.BreadCheck=false;
 	GameManager.Instance.CallOnce = false;
-	// StoveOn is only ever set to true in this class. TurnOnFire therefore takes its lighting
-	// branch whenever BreadCheck is true.
+	// StoveOn is cleared when TurnOnFire lights the stove, so the stove lights only once.
 	GameManager.Instance.StoveOn = true;
 
 
@@ -255,8 +254,8 @@ void ChangeLayer(int select){
 //Turns the stove on, or switches it off, depending on the GamePlay step and the StoveOn flag
 
 void TurnOnFire(){
-	// BreadCheck is true here only just after BottomToast. Clearing it below stops a second
-	// lighting and puts the oil step next.
+	// The stove lights once BottomToast has set BreadCheck. Clearing StoveOn below stops a second
+	// lighting after the tomato step sets BreadCheck again, and the oil step comes next.
 	if((GameManager.Instance.StoveOn)&&(GameManager.Instance.BreadCheck)){
 		GameObject.Find("Fire").GetComponent<tk2dSpriteAnimator>().Play();
 		
@@ -265,12 +264,13 @@ void TurnOnFire(){
 		iTween.MoveTo(GameObject.Find("HandIndicator"),iTween.Hash("x",3.738f,"y",1.25f,"Delay",0f,"easetype",iTween.EaseType.linear));
 		GameManager.Instance.GamePlay =1;
 		GameManager.Instance.BreadCheck = false;
+		GameManager.Instance.StoveOn = false;
 		
 		GameObject.Find("WindChimeSound").GetComponent<AudioSource>().Play();
 		
 	}
 
-	// With StoveOn still true, this branch is never reached by the shown code.
+	// Once the stove is lit and the patty cooked, a tap puts the fire out.
 	if((!GameManager.Instance.StoveOn)&&(GameManager.Instance.GamePlay >4)){
 		
 		GameObject.Find("Fire").GetComponent<Renderer>().sortingOrder = 0;
