@@ -212,8 +212,12 @@ namespace UnityEngine
 				if (!obj.destroyed) obj.SendMessage("Update");
 			foreach (var c in waiting.ToArray())
 			{
-				if (c.owner.destroyed || c.due <= time) waiting.Remove(c);
-				if (!c.owner.destroyed && c.due <= time) Resume(c.owner, c.routine);
+				if (c.owner.destroyed) waiting.Remove(c);
+				else if (c.due <= time)
+				{
+					waiting.Remove(c);
+					Resume(c.owner, c.routine);
+				}
 			}
 		}
 

@@ -9,7 +9,7 @@ using UnityEngine;
 public class iTween : MonoBehaviour
 {
 	public enum EaseType { linear, easeOutBounce }
-	public enum LoopType { none, pingPong }
+	public enum LoopType { pingPong }
 
 	Hashtable args;
 	string property;
