@@ -1,6 +1,6 @@
 // The start: it does the host's part that Unity does for the game. It registers the scenes' objects
 // by build index, loads a scene, then takes commands from standard input, one a line: tap NAME,
-// drag NAME X Y, key escape, wait SECONDS, show NAME, load N.
+// drag NAME X Y, key escape [SECONDS], wait SECONDS, show NAME, load N.
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -87,10 +87,9 @@ public static class Program
 		case "show" when obj != null && words.Length == 2:
 			Show(obj);
 			return;
-		case "key" when words.Length == 2 && words[1] == "escape":
-			Input.held.Add(KeyCode.Escape);
-			Time.Frame();
-			Input.held.Remove(KeyCode.Escape);
+		case "key" when words.Length == 2 && words[1] == "escape" || words.Length == 3 && words[1] == "escape" && Number(words[2], out x):
+			Input.pressed.Add(KeyCode.Escape);
+			do Time.Frame(); while ((x -= Time.deltaTime) > 0);
 			return;
 		case "wait" when words.Length == 2 && Number(words[1], out x):
 			for (float waited = 0; waited < x; waited += Time.deltaTime) Time.Frame();

@@ -184,7 +184,7 @@ public class CuttIt : MonoBehaviour {
 
 	void Update () 
 	{
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel(Application.loadedLevel - 1);
 		}

@@ -32,7 +32,7 @@ public class FinalScreen : MonoBehaviour {
 
 	void Update () 
 	{
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel(Application.loadedLevel - 1);
 		}

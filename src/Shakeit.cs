@@ -3,7 +3,8 @@ using System.Collections;
 
 /// <summary>
 /// Drives the blender scene through GameManager.Instance.Shake: 0 waits for the milk box, 1 waits
-/// for a fruit, 2 waits for the blend tap, 3 means blending has started.
+/// for a fruit, 4 while the chosen fruit goes in, 2 waits for the blend tap, 3 means blending has
+/// started.
 /// </summary>
 public class Shakeit : MonoBehaviour {
 
@@ -84,9 +85,12 @@ public class Shakeit : MonoBehaviour {
 	/// </summary>
 	void SelectFruit(int select)
 	{
+		// Another plate tapped while the chosen fruit goes in changes nothing.
+		if (GameManager.Instance.Shake == 4) return;
 		selectfruit = select;
 		GameManager.Instance.SelectedShake = select;
 		if (GameManager.Instance.Shake == 1) {
+			GameManager.Instance.Shake = 4;
 			iTween.MoveTo(GameObject.Find("HandIndicator"), iTween.Hash("x", -12f, "y", 0.3465313f, "Time", 0f, "Delay", 0f, "easetype", iTween.EaseType.linear));
 			// Only values 1 to 3 animate; any other value still gets stored and plays the chime.
 			switch (select) {
@@ -212,10 +216,8 @@ public class Shakeit : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			// GetKey is true every frame while held, so this reloads for as long as Escape is
-			// down.
 			Application.LoadLevel(Application.loadedLevel - 1);
 		}
 	}

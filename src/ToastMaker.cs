@@ -76,10 +76,10 @@ void ToastIt(){
 
 
 /// <summary>
-/// BottomToast has no PreGamePlay check, so it reacts to any tap while BreadCheck is false.
+/// BottomToast works once, after the toast step (PreGamePlay 3) and before the stove is lit.
 /// </summary>
 void BottomToast(){
-	if(!GameManager.Instance.BreadCheck){
+	if((!GameManager.Instance.BreadCheck)&&(GameManager.Instance.PreGamePlay==3)&&(GameManager.Instance.StoveOn)){
 		
 		GameObject.Find("ToastBottom").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("ToastBottom").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("Bottom-Bread"));
 		
@@ -283,7 +283,7 @@ void TurnOnFire(){
 	// Back To MainMenu
 	void Update(){
 		
-			if (Input.GetKey (KeyCode.Escape)){
+			if (Input.GetKeyDown (KeyCode.Escape)){
 				// Escape loads the scene whose build index comes just before this one.
 				Application.LoadLevel(Application.loadedLevel-1);
 

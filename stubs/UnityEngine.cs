@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine, which is not rebuilt here: only the members that the game's
 // scripts and the other stand-ins call, and the host's side that the start drives (the scenes by
-// build index, the frame step, the held keys and the pointer). There is no renderer: sounds and
+// build index, the frame step, the pressed keys and the pointer). There is no renderer: sounds and
 // particles print a line, and a screen point is its own world point.
 using System;
 using System.Collections;
@@ -151,11 +151,11 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		/// <summary>The keys that the host holds down.</summary>
-		public static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
+		/// <summary>The keys that the host pressed since the last frame; the frame clears them.</summary>
+		public static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>();
 		public static Vector3 mousePosition;
 
-		public static bool GetKey(KeyCode key) { return held.Contains(key); }
+		public static bool GetKeyDown(KeyCode key) { return pressed.Contains(key); }
 	}
 
 	public static class Application
@@ -210,6 +210,7 @@ namespace UnityEngine
 			time += deltaTime;
 			foreach (GameObject obj in GameObject.scene.ToArray())
 				if (!obj.destroyed) obj.SendMessage("Update");
+			Input.pressed.Clear();
 			foreach (var c in waiting.ToArray())
 			{
 				if (c.owner.destroyed) waiting.Remove(c);

@@ -65,8 +65,9 @@ public class GameTests
 	{
 		Play("load 2", "tap MilkBox", "wait 6");
 		Assert.Equal(1, GameManager.Instance.Shake);
-		Play("tap StPlate", "wait 3.5");
+		Play("tap StPlate", "wait 0.5", "tap Maplate", "wait 3");
 		Assert.Equal(2, GameManager.Instance.Shake);
+		Assert.Equal(0, Find("Maplate").transform.position.x);
 		Play("tap Blender", "wait 0.5");
 		Assert.Equal(3, GameManager.Instance.Shake);
 		Assert.Equal("StrawberryAnim", Find("FruitAdd").GetComponent<tk2dSpriteAnimator>().clip);
@@ -83,6 +84,8 @@ public class GameTests
 	{
 		Play(BreadToLeaves);
 		Assert.Equal("default", Find("Fire").GetComponent<tk2dSpriteAnimator>().clip);
+		Play("wait 1", "tap Bread1", "wait 1");
+		Assert.Equal(new Vector3(2.04549f, -0.728f, 0), Find("HandIndicator").transform.position);
 		Play(SpoonToTomato);
 		Assert.Equal("Patti", Sprite("Petty").spriteName);
 		Play("tap Stove");
@@ -160,6 +163,8 @@ public class GameTests
 			Play("load " + scene, "key escape");
 			Assert.Equal(scene - 1, Application.loadedLevel);
 		}
+		Play("load 3", "key escape 0.1");
+		Assert.Equal(2, Application.loadedLevel);
 	}
 
 	[Fact]
@@ -177,7 +182,7 @@ public class GameTests
 	[Fact]
 	public void SandwichStepsOutOfTurnLeaveTheCountersAsTheyWere()
 	{
-		Play("load 3", "tap CheesePlate", "tap Oil", "tap Stove", "tap Spoon", "tap BreadPacket1", "tap Bread2", "tap Toaster", "tap BreadPacket2", "wait 5");
+		Play("load 3", "tap Bread1", "tap CheesePlate", "tap Oil", "tap Stove", "tap Spoon", "tap BreadPacket1", "tap Bread2", "tap Toaster", "tap BreadPacket2", "wait 5");
 		Assert.Equal(0, GameManager.Instance.GamePlay);
 		Assert.Equal(0, GameManager.Instance.PreGamePlay);
 		Assert.Null(Find("Fire").GetComponent<tk2dSpriteAnimator>().clip);
