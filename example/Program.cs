@@ -87,7 +87,7 @@ public static class Program
 		case "show" when obj != null && words.Length == 2:
 			Show(obj);
 			return;
-		case "key" when words.Length == 2 && words[1] == "escape" || words.Length == 3 && words[1] == "escape" && Number(words[2], out x):
+		case "key" when (words.Length == 2 || words.Length == 3 && Number(words[2], out x)) && words[1] == "escape":
 			Input.pressed.Add(KeyCode.Escape);
 			do Time.Frame(); while ((x -= Time.deltaTime) > 0);
 			return;
