@@ -50,9 +50,9 @@ public class DecorationScript : MonoBehaviour {
 	/// Each item raises its tray copy to order 4 and drops the loose copy to 0. Placing the same
 	/// item twice adds to the count twice.
 	/// </summary>
-	void PutInTray(int selectGlass)
+	void PutInTray(int selectItem)
 	{
-		switch (selectGlass)
+		switch (selectItem)
 		{
 		case 1:
 			//To Bring on Top and put in tray
